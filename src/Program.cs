@@ -28,19 +28,21 @@ namespace ADBETest
                             builder.Provider = "Microsoft.ACE.OLEDB.12.0";
                             break;
                         default:
-                            // Null marks an unknown type so no connection is tried.
-                            builder.Provider = null;
+                            // Empty marks an unknown type so no connection is tried; the setter rejects null.
+                            builder.Provider = "";
                             break;
                     }
 
-                    if (builder.Provider != null)
+                    if (builder.Provider != "")
                     {
                         // Set before Open because Open can throw even when the driver exists,
                         // since no data source is given; only the catch below resets it.
                         Environment.ExitCode = 1;
-                        var conn = new OleDbConnection();
-                        conn.ConnectionString = builder.ConnectionString;
-                        conn.Open();
+                        using (var conn = new OleDbConnection())
+                        {
+                            conn.ConnectionString = builder.ConnectionString;
+                            conn.Open();
+                        }
                     }
                 }
                 catch (Exception ex)

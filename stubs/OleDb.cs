@@ -12,7 +12,7 @@ namespace System.Data.OleDb
         }
     }
 
-    public class OleDbConnection
+    public class OleDbConnection : IDisposable
     {
         public string ConnectionString { get; set; }
 
@@ -35,6 +35,11 @@ namespace System.Data.OleDb
             }
             // An installed driver still fails here, as the connection string names no data source.
             throw new InvalidOperationException("No data source was given.");
+        }
+
+        // Nothing is held open here to release.
+        public void Dispose()
+        {
         }
     }
 }
